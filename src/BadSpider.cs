@@ -19,8 +19,7 @@ public class BadSpider : MonoBehaviour
 	private Transform target;
 
 	/// <summary>
-	/// Counts milliseconds inside the attack window; it is never reset here, so a later window
-	/// closes at once.
+	/// Counts milliseconds inside the attack window; reset when the window closes.
 	/// </summary>
 	private float msCanBeAttackedElapsed = 0;
 	public float maxMsCanBeAttackedTimeSpan = 500.0f;
@@ -58,6 +57,7 @@ public class BadSpider : MonoBehaviour
 				// again.
 				if (msCanBeAttackedElapsed >= maxMsCanBeAttackedTimeSpan) 
 				{
+					msCanBeAttackedElapsed = 0;
 					CheckSurviving();
 				}
 				break;

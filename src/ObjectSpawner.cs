@@ -14,9 +14,7 @@ public class ObjectSpawner : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		SetRandomTime ();
-		// The timer starts at minTime, so the actual wait is spawnTime minus minTime, between 0
-		// and 3 s by default.
-		time = minTime;
+		time = 0;
 	}
 
 	void FixedUpdate () {
@@ -29,9 +27,7 @@ public class ObjectSpawner : MonoBehaviour {
 	}
 
 	void SpawnObject(){
-		// Resetting to minTime rather than zero keeps the same shortened wait for every later
-		// spawn.
-		time = minTime;
+		time = 0;
 
 		Instantiate (spider, transform.position, transform.rotation);
 	}
