@@ -32,7 +32,7 @@ public class BarUI : MonoBehaviour {
 			barSprite = fullBar;
 		} else if (ratio > 0.5) {
 			barSprite = threeQuartersBar;
-		} else if (ratio > 0.3) {
+		} else if (ratio > 0.3f) {
 			barSprite = halfBar;
 		} else {
 			barSprite = lowBar;
