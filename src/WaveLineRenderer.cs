@@ -87,6 +87,12 @@ public class WaveLineRenderer : MonoBehaviour {
 		List<Vector3> pointsToAdd = CreateSineWave(waveDensity, waveLength, lineLength, waveAmplitude);
 		// New points replace the tail so the list length stays at density.
 		int removeIndex = Mathf.Max(points.Count - pointsToAdd.Count, 0);
+
+		// Each new point keeps the x of the tail point it replaces, so the line keeps its length.
+		for (int i = 0; i < pointsToAdd.Count; i++)
+		{
+			pointsToAdd[i] = new Vector3(points[removeIndex + i].x, 0, pointsToAdd[i].z);
+		}
 		
 		// Assumes the burst is no longer than the line; more points than the list holds would
 		// throw here.

@@ -33,6 +33,7 @@ public class JobTests
 		LineRenderer line = Game.Get<LineRenderer>("Wave");
 		List<float> heights = line.Positions.Select(p => p.z).ToList();
 		Assert.Equal(200, heights.Count);
+		Assert.Equal(29.75f, line.Positions.Max(p => p.x));
 		Assert.InRange(heights.Max(), 0.95f, 1f);
 		int peak = heights.IndexOf(heights.Max());
 		Game.Run(0.1f);
