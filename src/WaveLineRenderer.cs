@@ -95,7 +95,7 @@ public class WaveLineRenderer : MonoBehaviour {
 		}
 		
 		// Assumes the burst is no longer than the line; more points than the list holds would
-		// throw here.
+		// throw in the loop above.
 		points.RemoveRange(removeIndex, pointsToAdd.Count);
 		points = points.Concat(pointsToAdd).ToList();
 	}
