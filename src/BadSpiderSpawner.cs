@@ -27,8 +27,8 @@ public class BadSpiderSpawner : MonoBehaviour
 	{
 		if(generateNewBadSpider)
 		{
-			Vector3 dude = new Vector3(1,0,-2);
-			BadSpider badSpiderInstance =  Instantiate(badSpider, dude, Quaternion.identity) as BadSpider;
+			Vector3 spawnPosition = new Vector3(1,0,-2);
+			BadSpider badSpiderInstance =  Instantiate(badSpider, spawnPosition, Quaternion.identity);
 			// Death callback re-arms the flag, and the next Update spawns the replacement.
 			badSpiderInstance.OnDeath += OnBadSpiderDeath;
 
