@@ -71,12 +71,11 @@ public class ImitatorController : MonoBehaviour
 
 		if(deltaPosition != 0)
 		{
-			// Despite the name this holds the direction of the current motion, right or left.
-			var movedLeft = deltaPosition > 0 ? State.MovingRight : State.MovingLeft;
+			var movingDirection = deltaPosition > 0 ? State.MovingRight : State.MovingLeft;
 
 			// A move counts only after the mouse keeps going for msToConfirmSameDirection, or
 			// switches for msToConfirmChangeDirection, so jitter is ignored.
-			if (currentState == movedLeft)
+			if (currentState == movingDirection)
 			{
 				//Same direction
 				msCheckingSameDirection += Time.deltaTime * 1000;
