@@ -71,17 +71,17 @@ public class BadSpider : MonoBehaviour
 	/// </summary>
 	public bool ReceivesAttack()
 	{
-		bool isAlive = false;
+		bool attackReceived = false;
 
 		if (currentState == State.CanReceiveAttack)
 		{
-			isAlive = true;
+			attackReceived = true;
 			currentState = State.Attacked;
 
 			Die();
 		}
 
-		return isAlive;
+		return attackReceived;
 	}
 
 	void CheckSurviving()
