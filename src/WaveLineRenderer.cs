@@ -33,8 +33,8 @@ public class WaveLineRenderer : MonoBehaviour {
 	private float waveAmplitude = 0;
 
 	private Color defaultColor;
-	private bool isHighligthed = false;
-	private int highligthFrames = 0;
+	private bool isHighlighted = false;
+	private int highlightFrames = 0;
 
 	// Use this for initialization
 	void Start () 
@@ -72,11 +72,11 @@ public class WaveLineRenderer : MonoBehaviour {
 	
 	void UpdateHighlight()
 	{
-		if (this.isHighligthed) {
+		if (this.isHighlighted) {
 			// Counts frames, not seconds, so the highlight length depends on frame rate.
-			highligthFrames = Mathf.Max(highligthFrames - 1, 0);
+			highlightFrames = Mathf.Max(highlightFrames - 1, 0);
 			
-			if(highligthFrames == 0){
+			if(highlightFrames == 0){
 				ResetHighlight();
 			}
 		}
@@ -103,13 +103,13 @@ public class WaveLineRenderer : MonoBehaviour {
 	public void HighlightWave()
 	{
 		// A repeat highlight only restarts the countdown, keeping the saved default colour.
-		this.highligthFrames = this.highlightFramesDuration;
+		this.highlightFrames = this.highlightFramesDuration;
 		
-		if(this.isHighligthed){
+		if(this.isHighlighted){
 			return;
 		} 
 		
-		this.isHighligthed = true;
+		this.isHighlighted = true;
 		this.defaultColor = lineRenderer.startColor;
 		Color newColor = this.highlightColor;
 		
@@ -120,7 +120,7 @@ public class WaveLineRenderer : MonoBehaviour {
 
 	void ResetHighlight()
 	{
-		this.isHighligthed = false;
+		this.isHighlighted = false;
 		lineRenderer.startColor = this.defaultColor;
 		lineRenderer.startWidth = this.startDefaultWidth;
 		lineRenderer.endWidth = this.endDefaultWidth;
