@@ -111,9 +111,8 @@ public class WaveLineRenderer : MonoBehaviour {
 		
 		this.isHighlighted = true;
 		this.defaultColor = lineRenderer.startColor;
-		Color newColor = this.highlightColor;
 		
-		lineRenderer.startColor = newColor;
+		lineRenderer.startColor = this.highlightColor;
 		lineRenderer.startWidth = this.highlightWidth;
 		lineRenderer.endWidth = this.highlightWidth;
 	}
