@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plain data holder for a prey kind; SoundWavePick is the wave peak it answers to.
+/// Plain data holder for a prey kind; SoundWavePeak is the wave peak it answers to.
 /// </summary>
 public class Prey {
 
@@ -11,5 +11,5 @@ public class Prey {
 
 	public int Id { get; set; }
 	public string Name { get; set; }
-	public float SoundWavePick { get; set; }
+	public float SoundWavePeak { get; set; }
 }
