@@ -142,11 +142,11 @@ public class ImitatorController : MonoBehaviour
 		}
 	}
 
-	void ProcessMovement(float newPosition)
+	void ProcessMovement(float deltaPosition)
 	{
 		isMoving = true;
 
-		if (newPosition > 0) 
+		if (deltaPosition > 0) 
 		{
 			ProcessNewState(State.MovingRight);
 		} 
