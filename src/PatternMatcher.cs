@@ -13,7 +13,7 @@ public class PatternMatcher : MonoBehaviour
 
 	public bool IsAMatch(string pattern, Queue<string> playerInput)
 	{
-		//Starting the reduce, reaching a maxReduceThreshold of 3
+		//Starting the reduce, up to maxTimesToReduce passes
 		for (int i = 0; i < maxTimesToReduce; i++) 
 		{
 			// Pass i takes the last pattern.Length*(i+1) moves; "1110" uses 4, 8, then 12 moves.
